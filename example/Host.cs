@@ -15,6 +15,11 @@ public class Host
 		PlayerLoop.Register("SplashScreen", SplashScreenScene.Build);
 		PlayerLoop.Register("Map", MapScene.Build);
 		PlayerLoop.Register("GameOver", GameOverScene.Build);
+		for (int n = 1; n <= 5; n++)
+		{
+			int stage = n;
+			PlayerLoop.Register("Stage" + n, () => StageScene.Build(stage));
+		}
 	}
 
 	public void Load(string scene)

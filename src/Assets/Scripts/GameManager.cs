@@ -261,6 +261,14 @@ public class GameManager : MonoBehaviour {
 		}
 	}
 	
+	public void Pause()
+	{
+		Time.timeScale = 0;
+		pauseScreen.gameObject.SetActive(true);
+		helpButton.gameObject.SetActive(false);
+		pauseButton.gameObject.SetActive(false);
+	}
+	
 	public void Resume()
 	{
 		Time.timeScale = 1;
@@ -302,11 +310,14 @@ public class GameManager : MonoBehaviour {
 	{
 		sfxManager.PlayOneShot(correctSound);
 		points += 1;
+		StartCoroutine(ShowPointMarkers(0.0f));
 	}
 	
 	public void ErrorCard()
 	{
 		sfxManager.PlayOneShot(errorSound);
+		lives -= 1;
+		StartCoroutine(ShowLives(0.0f));
 	}
 	
 	IEnumerator ShowPointMarkers(float timeToShow)
