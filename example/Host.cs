@@ -15,6 +15,7 @@ public class Host
 		PlayerLoop.Register("SplashScreen", SplashScreenScene.Build);
 		PlayerLoop.Register("Map", MapScene.Build);
 		PlayerLoop.Register("GameOver", GameOverScene.Build);
+		PlayerLoop.Register("Gallery", GalleryScene.Build);
 		for (int n = 1; n <= 5; n++)
 		{
 			int stage = n;
