@@ -1,6 +1,7 @@
 // Stand-in for Unity's cameras, box colliders and raycasts: an orthographic camera looking along +z, axis-aligned boxes.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -62,6 +63,12 @@ namespace UnityEngine
 
 		internal bool Solid => gameObject.activeInHierarchy && size != Vector3.zero;
 
+		// The boxes in the running scene that are shown and have a size.
+		internal static List<BoxCollider> Solids()
+		{
+			return PlayerLoop.Active().Select(o => o.GetComponent<BoxCollider>()).Where(c => c != null && c.Solid).ToList();
+		}
+
 		internal Vector3 Min => transform.position - size * 0.5f;
 
 		internal Vector3 Max => transform.position + size * 0.5f;
@@ -79,10 +86,9 @@ namespace UnityEngine
 		{
 			hit = new RaycastHit();
 			float nearest = maxDistance;
-			foreach (GameObject o in PlayerLoop.Active())
+			foreach (BoxCollider box in BoxCollider.Solids())
 			{
-				BoxCollider box = o.GetComponent<BoxCollider>();
-				if (box == null || !box.Solid || (layerMask & 1 << o.layer) == 0)
+				if ((layerMask & 1 << box.gameObject.layer) == 0)
 				{
 					continue;
 				}
@@ -102,7 +108,7 @@ namespace UnityEngine
 				if (enter <= exit && (hit.transform == null || enter < nearest))
 				{
 					nearest = enter;
-					hit.transform = o.transform;
+					hit.transform = box.transform;
 				}
 			}
 			return hit.transform != null;

@@ -77,7 +77,7 @@ namespace UnityEngine
 					Resume(r.body);
 				}
 			}
-			List<BoxCollider> boxes = Active().Select(o => o.GetComponent<BoxCollider>()).Where(c => c != null && c.Solid).ToList();
+			List<BoxCollider> boxes = BoxCollider.Solids();
 			for (int i = 0; i < boxes.Count; i++)
 			{
 				for (int j = i + 1; j < boxes.Count; j++)
