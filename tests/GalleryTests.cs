@@ -5,7 +5,7 @@ public class GalleryTests
 {
 	static void OnPage(int page)
 	{
-		Game.At("Photos", -5 * (page - 1), 0);
+		Assert.True(Game.Named("Photos").localPosition == new Vector3(-5 * (page - 1), 0, 0), "page " + page);
 		Assert.True(Game.Named("MainMarkThumb").position == Game.Named("Thumb" + page).position);
 		for (int i = 1; i <= 3; i++)
 		{
@@ -25,6 +25,10 @@ public class GalleryTests
 		OnPage(2);
 		gallery.Type("drag Photo2 2,0", "wait 1");
 		OnPage(1);
+		gallery = new Game("Gallery");
+		Game.Named("Gallery").position = new Vector3(2, 0, 0);
+		gallery.Type("drag Photo1 -2,0", "wait 1");
+		OnPage(2);
 	}
 
 	[Fact]

@@ -25,6 +25,7 @@ public class StageTests
 	public void EveryCardOnItsTargetWinsTheStageAndSavesTheLivesAsStars()
 	{
 		Game stage = new Game("Stage2");
+		Game.Named("GameManager").GetComponent<GameManager>().timerTxt = null;
 		string seen = stage.Type("wait 5", "drag Card1 Target1", "wait 0.1");
 		Assert.Contains("SfxManager plays sound correct", seen);
 		Assert.Matches(@"Target1\d*/result shown", seen);
@@ -42,6 +43,7 @@ public class StageTests
 	public void WrongCardsTakeLivesAndGoBackTheThirdLosesTheStage()
 	{
 		Game stage = new Game("Stage1");
+		Game.Named("Card1").GetComponent<DragDropFunctionality>().drop = null;
 		string seen = stage.Type("wait 5", "drag Card1 Target2", "wait 1.9");
 		Assert.Contains("SfxManager plays sound error", seen);
 		Assert.Matches(@"Target2\d*/result shown", seen);
@@ -104,6 +106,10 @@ public class StageTests
 		stage = new Game("Stage3");
 		seen = stage.Type("wait 5", "drag Card1 Target1", "drag Card2 Target2", "drag Card3 Target3", "wait 2", "click NextStageButton", "wait 0.2");
 		Assert.Contains("scene Map loaded", seen);
+		stage = new Game("Stage1");
+		Game.Named("GameManager").GetComponent<GameManager>().starsStage = "starsStage6";
+		seen = stage.Type("wait 5", "drag Card1 Target1", "drag Card2 Target2", "drag Card3 Target3", "wait 2", "click ContinueButton", "wait 1.6");
+		Assert.Matches(@"movie moviestage6\.mp4\s+\[\d+\.\d+\] scene Map loaded", seen);
 	}
 
 	[Fact]

@@ -252,7 +252,7 @@ public class GalleryFunctionality : MonoBehaviour
 		{
 			if (pages == 1)
 			{
-				if (transform.position.x > startPosition.x + 0.0001f)
+				if (transform.localPosition.x > startPosition.x + 0.0001f)
 				{
 					canMove = false;
 				}
@@ -260,7 +260,7 @@ public class GalleryFunctionality : MonoBehaviour
 
 			if (canMove && pages == numberOfPages)
 			{
-				if (transform.position.x < startPosition.x - 0.0001f)
+				if (transform.localPosition.x < startPosition.x - 0.0001f)
 				{
 					canMove = false;
 				}
@@ -345,7 +345,7 @@ public class GalleryFunctionality : MonoBehaviour
 
 	void Photos()
 	{
-		if (transform.position.x <= startPosition.x - 0.3f && pages != numberOfPages)
+		if (transform.localPosition.x <= startPosition.x - 0.3f && pages != numberOfPages)
 		{
 			canPass = false;
 			startPosition = new Vector3(startPosition.x-jumpPageSize,0,0);
@@ -371,7 +371,7 @@ public class GalleryFunctionality : MonoBehaviour
 			}
 		}
 
-		else if (transform.position.x >= startPosition.x + 0.3f && pages != 1)
+		else if (transform.localPosition.x >= startPosition.x + 0.3f && pages != 1)
 		{
 			canPass = false;
 			startPosition = new Vector3(startPosition.x+jumpPageSize,0,0);

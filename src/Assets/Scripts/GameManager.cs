@@ -221,7 +221,7 @@ public class GameManager : MonoBehaviour {
 		}
 		if(lives > 0)
 		{
-			for(int i = 1; i <= 5; i++)
+			for(int i = 1; i <= 10; i++)
 			{
 				if(starsStage == "starsStage" + i)
 				{	
@@ -435,7 +435,10 @@ public class GameManager : MonoBehaviour {
 		
 		if(showTime >= 0)
 		{
-			timerTxt.text = minutes.ToString("0") + ":" + seconds.ToString("00");
+			if(timerTxt != null)
+			{
+				timerTxt.text = minutes.ToString("0") + ":" + seconds.ToString("00");
+			}
 		}
 		else
 		{

@@ -228,7 +228,10 @@ public class DragDropFunctionality : MonoBehaviour {
         isCollider = false;
         canCollider = false;
         btReset.gameObject.SetActive(false);// ocultamos el boton
-        drop.gameObject.SetActive(false);// ocultamos el drop
+        if (drop != null)
+        {
+            drop.gameObject.SetActive(false);// ocultamos el drop
+        }
         for(int i = 0; i<correctTargets.Length; i++)// recorremos el array para desactivar los objetos de targets correctos
         {
             correctTargets[i].FindChild("result").gameObject.SetActive(false);// desactivamos
