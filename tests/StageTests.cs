@@ -100,15 +100,19 @@ public class StageTests
 	[Fact]
 	public void AfterAWinNextStagePlaysTheMovieThenTheMapAsTheNextStageButtonDoes()
 	{
+		string[] win = { "wait 5", "drag Card1 Target1", "drag Card2 Target2", "drag Card3 Target3", "wait 2" };
 		Game stage = new Game("Stage3");
-		string seen = stage.Type("wait 5", "drag Card1 Target1", "drag Card2 Target2", "drag Card3 Target3", "wait 2", "click ContinueButton", "wait 1.6");
+		stage.Type(win);
+		string seen = stage.Type("click ContinueButton", "wait 1.6");
 		Assert.Matches(@"movie moviestage3\.mp4\s+\[\d+\.\d+\] scene Map loaded", seen);
 		stage = new Game("Stage3");
-		seen = stage.Type("wait 5", "drag Card1 Target1", "drag Card2 Target2", "drag Card3 Target3", "wait 2", "click NextStageButton", "wait 0.2");
+		stage.Type(win);
+		seen = stage.Type("click NextStageButton", "wait 0.2");
 		Assert.Contains("scene Map loaded", seen);
 		stage = new Game("Stage1");
 		Game.Named("GameManager").GetComponent<GameManager>().starsStage = "starsStage6";
-		seen = stage.Type("wait 5", "drag Card1 Target1", "drag Card2 Target2", "drag Card3 Target3", "wait 2", "click ContinueButton", "wait 1.6");
+		stage.Type(win);
+		seen = stage.Type("click ContinueButton", "wait 1.6");
 		Assert.Matches(@"movie moviestage6\.mp4\s+\[\d+\.\d+\] scene Map loaded", seen);
 	}
 
