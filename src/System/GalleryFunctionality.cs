@@ -79,9 +79,9 @@ public class GalleryFunctionality : MonoBehaviour
 		}
 		else
 		{
-			mainMarkSimple.transform.position = markSimpleIcons[pages-1].transform.localPosition;;
-			mainMarkNumbers.transform.position = markNumberIcons[pages-1].transform.localPosition;;
-			mainMarkThumb.transform.position = markThumbIcons[pages-1].transform.localPosition;;
+			mainMarkSimple.transform.position = markSimpleIcons[pages-1].transform.localPosition;
+			mainMarkNumbers.transform.position = markNumberIcons[pages-1].transform.localPosition;
+			mainMarkThumb.transform.position = markThumbIcons[pages-1].transform.localPosition;
 		}
 
 		for (int i = 0; i < markSimpleIcons.Length; i++)
@@ -112,8 +112,8 @@ public class GalleryFunctionality : MonoBehaviour
 					markThumbIcons[i].transform.localPosition = new Vector3(markThumbIcons[i].transform.localPosition.x , transform.localPosition.y, markThumbIcons[i].transform.position.z);
 
 					markSimpleIcons[i].transform.localScale = new Vector3(-1 ,-1, 0);
-					markNumberIcons[i].transform.localScale = new Vector3(-1 ,-1, 0);;
-					markThumbIcons[i].transform.localScale = new Vector3(-1 ,-1, 0);;
+					markNumberIcons[i].transform.localScale = new Vector3(-1 ,-1, 0);
+					markThumbIcons[i].transform.localScale = new Vector3(-1 ,-1, 0);
 				}
 				else
 				{
@@ -121,8 +121,8 @@ public class GalleryFunctionality : MonoBehaviour
 					markNumberIcons[i].transform.localPosition = new Vector3(markNumberIcons[i].transform.localPosition.x, transform.localPosition.y + distanceBetweenMarkNumber * i , markNumberIcons[i].transform.position.z);
 					markThumbIcons[i].transform.localPosition = new Vector3(markThumbIcons[i].transform.localPosition.x, transform.localPosition.y + distanceBetweenMarkThumb * i , markThumbIcons[i].transform.position.z);
 					markSimpleIcons[i].transform.localScale = new Vector3(-1 ,-1, 0);
-					markNumberIcons[i].transform.localScale = new Vector3(-1 ,-1, 0);;
-					markThumbIcons[i].transform.localScale = new Vector3(-1 ,-1, 0);;
+					markNumberIcons[i].transform.localScale = new Vector3(-1 ,-1, 0);
+					markThumbIcons[i].transform.localScale = new Vector3(-1 ,-1, 0);
 				}
 			}
 		}
