@@ -405,8 +405,6 @@ public class GameManager : MonoBehaviour {
 		canPlay = isCanPlay;
 		videoButton.gameObject.SetActive(true);
 		backButton.gameObject.SetActive(true);
-		videoButton.gameObject.SetActive(true);
-		backButton.gameObject.SetActive(true);
 	}
 	
 	void StarsLevel()
