@@ -62,13 +62,11 @@ public class DragDropFunctionality : MonoBehaviour {
             if (canTurn == false)
             {
                 float step = Speed * Time.deltaTime;
-                Vector3 current = new Vector3(transform.localPosition.x, transform.localPosition.y, transform.localPosition.z);
-                transform.localPosition = Vector3.Lerp(current, targetPosition, step); // movemos el objeto arrastrable a la posición donde se le arrastro
+                transform.localPosition = Vector3.Lerp(transform.localPosition, targetPosition, step); // movemos el objeto arrastrable a la posición donde se le arrastro
             }
             else
             {
-                Vector3 current = new Vector3(transform.localPosition.x, transform.localPosition.y, transform.localPosition.z);
-                transform.localPosition = Vector3.Lerp(current, startPosition, 20f * Time.deltaTime);// retornamos el objeto arrastrable a la posición initial segun este condicionado el booleano canturn
+                transform.localPosition = Vector3.Lerp(transform.localPosition, startPosition, 20f * Time.deltaTime);// retornamos el objeto arrastrable a la posición initial segun este condicionado el booleano canturn
                 if (transform.localPosition == startPosition)// si el objeto llego a la posicion inicial
                 {
                     canTurn = false;
